@@ -62,6 +62,11 @@ namespace lanlenia
 
             m_form.cleanUp(); 
             m_form.Close();
+            if (!m_form.m_inited)
+                {
+                m_form = null;
+                return;
+                }
             // Pauses before Application.Exit after closing the form.
             System.Threading.Thread.Sleep(200);
             System.Windows.Forms.Application.Exit();

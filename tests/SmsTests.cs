@@ -7,7 +7,7 @@ using Xunit;
 public class SmsTests
     {
     IlanleniaInterface m_sms = new lanleniaImplementation();
-    Exception m_error;
+    Exception m_error = new Exception();
 
     [Fact]
     public void initBeforeShow()
@@ -26,6 +26,8 @@ public class SmsTests
         {
         Thread thread = new Thread(() =>
             {
+            m_sms.init();
+            m_sms.closeUp();
             m_sms.init();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Tick += delegate { timer.Stop(); useForm(); m_sms.closeUp(); };
@@ -58,6 +60,7 @@ public class SmsTests
             Assert.False(m_sms.isShown());
             m_sms.showForm();
             Assert.True(m_sms.isShown());
+            m_error = null;
             }
         catch (Exception e)
             {
