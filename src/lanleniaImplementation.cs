@@ -76,8 +76,7 @@ namespace lanlenia
             {
             if (m_form == null) return null;
 
-            String s = m_form.getWaitingMessage();
-            return s;            
+            return m_form.getWaitingMessage();
             }
 
         public bool isShown()
